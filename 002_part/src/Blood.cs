@@ -5,9 +5,11 @@ using System.Collections;
 [System.Serializable]
 public class Blood : UnityEngine.MonoBehaviour
 {
-    /// <summary>
-    /// Nothing in this class starts this coroutine; some other caller has to.
-    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        return BloodEFF();
+    }
+
     public virtual IEnumerator BloodEFF()
     {
         yield return new WaitForSeconds(2);
