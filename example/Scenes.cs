@@ -14,7 +14,7 @@ public static class Scenes
 			fade = Host.Add("FadeIn", "Untagged", new Vector3(0, 0, 0), new FadeIn { fadeInfadeOutY = 0.1f });
 			banner = Host.Add("Banner", "Untagged", new Vector3(0, 3, 0), new Banner());
 		});
-		Host.Scene("main", Main);
+		Host.Scene("main", BuildMain);
 	}
 
 	// The title's start button, in Unity a UI button wired in the scene.
@@ -53,7 +53,7 @@ public static class Scenes
 
 	// The player near z -8 with the ball generator just in front, creatures around z +8, walls at x -7
 	// and 7, and the line that loses a ball at z -11.
-	static void Main()
+	static void BuildMain()
 	{
 		var blood = Host.Prefab("Blood", "Untagged", new Blood());
 		GameObject a = Enemy(new EnemyMoveA { bloodPrefab = blood }), b = Enemy(new EnemyMoveB { bloodPrefab = blood }),
