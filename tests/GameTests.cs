@@ -29,6 +29,8 @@ public class GameTests
 	static GameObject Tagged(string tag) => GameObject.FindWithTag(tag);
 	static int Count(string tag) => Host.objects.Count(o => o.tag == tag);
 	static string Text(string tag) => Tagged(tag).GetComponent<TextMesh>().text;
+	static EnemyGenerator Generator() => Tagged("EnemyGenerator").GetComponent<EnemyGenerator>();
+	static string[] Digits() => [Text("HundredsPlace"), Text("TensPlace"), Text("OnesPlace")];
 	static Rigidbody Ball() => Tagged("Ball").GetComponent<Rigidbody>();
 
 	static void Touch(float x)
@@ -36,6 +38,11 @@ public class GameTests
 		Host.touches = [new Touch { phase = TouchPhase.Began, position = new Vector2(x, 0) }];
 		Host.Run(1);
 		Host.touches = [];
+	}
+
+	void RunUntil(string line)
+	{
+		for (int i = 0; i < 30 && !output.ToString().Contains(line); i++) Host.Run(1);
 	}
 
 	static void Throw(Vector3 from, Vector3 velocity)
@@ -83,7 +90,7 @@ public class GameTests
 		LoadMain();
 		var player = Tagged("Player");
 		Throw(new Vector3(0, 0, -7), new Vector3(0, 0, -5));
-		for (int i = 0; i < 10 && !output.ToString().Contains("sound BallHitSE"); i++) Host.Run(1);
+		RunUntil("sound BallHitSE");
 		Assert.True(Ball().velocity.z > 0);
 		Assert.NotEqual(-8f, player.transform.position.z, 3);
 		Host.Run(20);
@@ -95,7 +102,7 @@ public class GameTests
 	{
 		LoadMain();
 		UnityEngine.Object.Destroy(Tagged("Ball"));
-		var generator = Tagged("EnemyGenerator").GetComponent<EnemyGenerator>();
+		var generator = Generator();
 		Assert.Equal(15, Count("Enemy"));
 		Assert.Equal(15, generator.enemyNumber);
 		for (int i = 0; i < 200 && generator.enemyNumber == 15; i++) Host.Run(1);
@@ -115,19 +122,19 @@ public class GameTests
 	public void BallSmashesACreature()
 	{
 		LoadMain();
-		var generator = Tagged("EnemyGenerator").GetComponent<EnemyGenerator>();
+		var generator = Generator();
 		generator.enabled = false;
 		generator.enemyLimit = 0;
 		var creature = Tagged("Enemy");
 		creature.transform.position = new Vector3(0, 0, -2);
 		Throw(new Vector3(0, 0, -4), new Vector3(0, 0, 10));
-		for (int i = 0; i < 30 && !output.ToString().Contains("sound Zmaaash"); i++) Host.Run(1);
+		RunUntil("sound Zmaaash");
 		Assert.Contains(creature, Host.objects);
 		var blood = Host.objects.Single(o => o.name == "Blood");
 		Host.Run(12);
 		Assert.DoesNotContain(creature, Host.objects);
 		Assert.Equal(14, generator.enemyNumber);
-		Assert.Equal(["0", "0", "1"], [Text("HundredsPlace"), Text("TensPlace"), Text("OnesPlace")]);
+		Assert.Equal(["0", "0", "1"], Digits());
 		Host.Run(110);
 		Assert.DoesNotContain(blood, Host.objects);
 	}
@@ -136,7 +143,7 @@ public class GameTests
 	public void ClearedWaveBringsTheExWaveAndANewBall()
 	{
 		LoadMain();
-		var generator = Tagged("EnemyGenerator").GetComponent<EnemyGenerator>();
+		var generator = Generator();
 		generator.enabled = false;
 		generator.enemyNumber = 1;
 		Tagged("Enemy").SendMessage("EnemyDeath");
@@ -154,7 +161,7 @@ public class GameTests
 	{
 		LoadMain();
 		for (int i = 0; i < 10; i++) Tagged("OnesPlace").SendMessage("OnesScore");
-		Assert.Equal(["0", "1", "0"], [Text("HundredsPlace"), Text("TensPlace"), Text("OnesPlace")]);
+		Assert.Equal(["0", "1", "0"], Digits());
 	}
 
 	[Fact]
@@ -162,7 +169,7 @@ public class GameTests
 	{
 		PlayerPrefs.SetInt("HighScore", 0);
 		LoadMain();
-		var generator = Tagged("EnemyGenerator").GetComponent<EnemyGenerator>();
+		var generator = Generator();
 		var ones = Tagged("OnesPlace").GetComponent<OnesPlace>();
 		var camera = Tagged("CameraDM");
 		for (int i = 0; i < 3; i++) ones.gameObject.SendMessage("OnesScore");
