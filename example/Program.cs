@@ -49,6 +49,6 @@ static void Play(int frames)
 static void Status()
 {
 	var player = GameObject.FindWithTag("Player");
-	Console.WriteLine($"t={Host.time:0.##} scene={Host.scene} player={(player == null ? "-" : player.transform.position.x.ToString("0.##"))}"
+	Console.WriteLine($"t={Host.time:0.##} scene={Host.scene} player={(player == null ? "-" : (Math.Round(player.transform.position.x, 2) + 0.0).ToString("0.##"))}"
 		+ $" balls={Host.objects.Count(o => o.tag == "Ball")} enemies={Host.objects.Count(o => o.tag == "Enemy")}");
 }
