@@ -22,10 +22,11 @@ while ((line = Console.ReadLine()) != null)
 	int frames = int.Parse(words[0]);
 	if (words.Length > 2 && words[1] == "touch")
 	{
+		var position = new Vector2(float.Parse(words[2]), 0);
 		for (int i = 0; i <= frames; i++)
 		{
 			var phase = i == 0 ? TouchPhase.Began : i < frames ? TouchPhase.Moved : TouchPhase.Ended;
-			Host.touches = [new Touch { phase = phase, position = new Vector2(float.Parse(words[2]), 0) }];
+			Host.touches = [new Touch { phase = phase, position = position }];
 			Play(1);
 		}
 		Host.touches = [];

@@ -55,10 +55,10 @@ namespace UnityEngine
 				body.transform.position = position;
 			}
 			var boxes = objects.Select(o => o.GetComponent<BoxCollider>()).Where(b => b != null).ToArray();
+			var moving = boxes.Select(b => b.GetComponent<Rigidbody>() != null).ToArray();
 			for (int i = 0; i < boxes.Length; i++)
 				for (int j = i + 1; j < boxes.Length; j++)
-					if (boxes[i].GetComponent<Rigidbody>() != null || boxes[j].GetComponent<Rigidbody>() != null)
-						Meet(boxes[i], boxes[j]);
+					if (moving[i] || moving[j]) Meet(boxes[i], boxes[j]);
 		}
 
 		static float[] Axes(Vector3 v) => new[] { v.x, v.y, v.z };
