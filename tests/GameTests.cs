@@ -89,9 +89,10 @@ public class GameTests
 	{
 		LoadMain();
 		var player = Tagged("Player");
-		Throw(new Vector3(0, 0, -7), new Vector3(0, 0, -5));
+		Throw(new Vector3(1, 0, -7), new Vector3(0, 0, -5));
 		RunUntil("sound BallHitSE");
 		Assert.True(Ball().velocity.z > 0);
+		Assert.Equal(0f, Ball().velocity.x);
 		Assert.NotEqual(-8f, player.transform.position.z, 3);
 		Host.Run(20);
 		Assert.Equal(-8f, player.transform.position.z, 3);
@@ -131,6 +132,7 @@ public class GameTests
 		RunUntil("sound Zmaaash");
 		Assert.Contains(creature, Host.objects);
 		var blood = Host.objects.Single(o => o.name == "Blood");
+		creature.SendMessage("EnemyDeath");
 		Host.Run(12);
 		Assert.DoesNotContain(creature, Host.objects);
 		Assert.Equal(14, generator.enemyNumber);

@@ -32,6 +32,8 @@ public class BallController : UnityEngine.MonoBehaviour
 	public virtual void PlayerHit()
 	{
 		Vector3 v = transform.position;
+		v.x = 0;
+		v.y = 0;
 		v.z = 5f;
 		GetComponent<Rigidbody>().AddForce(v,ForceMode.Impulse);
     }

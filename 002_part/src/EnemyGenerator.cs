@@ -40,9 +40,8 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 			v = transform.position + new Vector3 (posx, 0, spawPos);
 			var rot = posz;
             var pos = transform.rotation;
-            // Writes an angle in degrees straight into a quaternion's y component. The result is
-            // not normalized, so it is not a rotation of that many degrees.
-            transform.rotation = pos = new Quaternion(pos.x, rot, pos.z,pos.w);
+            // Turns the generator, and so the spawn, to a random heading of 0 to 360 degrees.
+            transform.rotation = pos = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBprefab,v,transform.rotation);
 			if(enemyNum == 3) Instantiate(enemyCprefab,v,transform.rotation);
@@ -66,7 +65,7 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 			v = transform.position + new Vector3 (posx, 0, spawPos);
 			var rot = posz;
             var pos = transform.rotation;
-            transform.rotation = pos = new Quaternion(pos.x, rot, pos.z,pos.w);
+            transform.rotation = pos = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBprefab,v,transform.rotation);
 			if(enemyNum == 3) Instantiate(enemyCprefab,v,transform.rotation);
@@ -107,7 +106,7 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 			v = transform.position + new Vector3 (posx, 0, spawPos);
 			var rot = posz;
             var pos = transform.rotation;
-            transform.rotation = pos = new Quaternion(pos.x, rot, pos.z,pos.w);
+            transform.rotation = pos = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAEXprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBEXprefab,v,transform.rotation);
 			if(enemyNum == 3) Instantiate(enemyCEXprefab,v,transform.rotation);

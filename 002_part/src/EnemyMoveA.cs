@@ -6,6 +6,7 @@ public class EnemyMoveA : UnityEngine.MonoBehaviour
 {
 	public GameObject bloodPrefab;
 	private Vector3 prev;
+	private bool dying;
 	
 	public virtual IEnumerator Start()
 	{
@@ -41,6 +42,8 @@ public class EnemyMoveA : UnityEngine.MonoBehaviour
 	
 	public virtual IEnumerator EnemyDeath()
 	{
+		if(dying) yield break;
+		dying = true;
 		var pos = transform.position;
 		var tmpy = 0.6f;
 		// Lifts the creature to y = 0.6 before the blood effect spawns at its position.

@@ -6,6 +6,7 @@ public class EnemyMoveB : UnityEngine.MonoBehaviour
 {
 	public GameObject bloodPrefab;
 	private Vector3 prev;
+	private bool dying;
 	
 	public virtual IEnumerator Start()
 	{
@@ -36,6 +37,8 @@ public class EnemyMoveB : UnityEngine.MonoBehaviour
 	
 	public virtual IEnumerator EnemyDeath()
 	{
+		if(dying) yield break;
+		dying = true;
 		var pos = transform.position;
 		var tmpy = 0.6f;
 		// Raises the creature to y = 0.6 so the splatter appears at that height.

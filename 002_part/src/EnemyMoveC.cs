@@ -6,6 +6,7 @@ public class EnemyMoveC : UnityEngine.MonoBehaviour
 {
 	public GameObject bloodPrefab;
 	private Vector3 prev;
+	private bool dying;
 	
 	public virtual IEnumerator Start()
 	{
@@ -37,6 +38,8 @@ public class EnemyMoveC : UnityEngine.MonoBehaviour
 	
 	public virtual IEnumerator EnemyDeath()
 	{
+		if(dying) yield break;
+		dying = true;
 		var pos = transform.position;
 		var tmpy = 0.6f;
 		// Fixes y at 0.6 before spawning blood, whatever the creature's height was.

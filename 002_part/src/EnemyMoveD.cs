@@ -5,6 +5,7 @@ using System.Collections;
 public class EnemyMoveD : MonoBehaviour {
 	public GameObject bloodPrefab;
 	Vector3 prev;
+	bool dying;
 
 	public virtual IEnumerator Start() {
 		GetComponent<Animation>()["Walk"].speed = Random.Range(1.0f, 2.5f);
@@ -34,6 +35,8 @@ public class EnemyMoveD : MonoBehaviour {
 	}
 
 	public virtual IEnumerator EnemyDeath() {
+		if (dying) yield break;
+		dying = true;
 		float y;
 		y = 0.6f;
 		Vector3 temp152 = transform.position;

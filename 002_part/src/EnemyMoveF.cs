@@ -6,6 +6,7 @@ public class EnemyMoveF : MonoBehaviour
 {
 		public GameObject bloodPrefab;
 		private Vector3 prev;
+		private bool dying;
 
 		public virtual IEnumerator Start ()
 		{
@@ -52,6 +53,8 @@ public class EnemyMoveF : MonoBehaviour
 
 		public virtual IEnumerator EnemyDeath ()
 		{
+				if (dying) yield break;
+				dying = true;
 				// Lifting to 0.6 puts the blood effect at body height rather than at the feet.
 				float enemyBodyTop = 0.6f;
 				var pos = transform.position;

@@ -45,6 +45,14 @@ namespace UnityEngine
 			this.w = w;
 		}
 
+		// A turn of angle degrees about the axis.
+		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		{
+			double half = angle * Math.PI / 360;
+			var turn = axis * (float)(Math.Sin(half) / axis.magnitude);
+			return new Quaternion(turn.x, turn.y, turn.z, (float)Math.Cos(half));
+		}
+
 		// Turns forward (+z) to the vector with up kept: a turn about y, then a tilt about x.
 		public static Quaternion LookRotation(Vector3 forward)
 		{
