@@ -39,9 +39,8 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 			Vector3 v;
 			v = transform.position + new Vector3 (posx, 0, spawPos);
 			var rot = posz;
-            var pos = transform.rotation;
             // Turns the generator, and so the spawn, to a random heading of 0 to 360 degrees.
-            transform.rotation = pos = Quaternion.AngleAxis(rot, Vector3.up);
+            transform.rotation = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBprefab,v,transform.rotation);
 			if(enemyNum == 3) Instantiate(enemyCprefab,v,transform.rotation);
@@ -64,8 +63,7 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 			Vector3 v;
 			v = transform.position + new Vector3 (posx, 0, spawPos);
 			var rot = posz;
-            var pos = transform.rotation;
-            transform.rotation = pos = Quaternion.AngleAxis(rot, Vector3.up);
+            transform.rotation = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBprefab,v,transform.rotation);
 			if(enemyNum == 3) Instantiate(enemyCprefab,v,transform.rotation);
@@ -105,8 +103,7 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 			Vector3 v;
 			v = transform.position + new Vector3 (posx, 0, spawPos);
 			var rot = posz;
-            var pos = transform.rotation;
-            transform.rotation = pos = Quaternion.AngleAxis(rot, Vector3.up);
+            transform.rotation = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAEXprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBEXprefab,v,transform.rotation);
 			if(enemyNum == 3) Instantiate(enemyCEXprefab,v,transform.rotation);
