@@ -26,7 +26,7 @@ public class EnemyMoveD : MonoBehaviour {
 		Vector3 velocity = transform.position - prev;
 		// The threshold skips tiny or zero movement, so jitter does not flip the facing and
 		// LookRotation never gets a zero vector.
-		if ((velocity).magnitude > 0.02f) {
+		if (velocity.magnitude > 0.02f) {
 			transform.rotation = Quaternion.LookRotation(velocity);
 		}
 		prev = transform.position;
@@ -37,11 +37,9 @@ public class EnemyMoveD : MonoBehaviour {
 	public virtual IEnumerator EnemyDeath() {
 		if (dying) yield break;
 		dying = true;
-		float y;
-		y = 0.6f;
-		Vector3 temp152 = transform.position;
-		temp152.y = y;
-		var position = transform.position = temp152;
+		Vector3 pos = transform.position;
+		pos.y = 0.6f;
+		transform.position = pos;
 		Instantiate(bloodPrefab, transform.position, transform.rotation);
 		GameObject.FindWithTag("Ball").SendMessage("BallHit");
 		GetComponent<Animation>().Play("Death");
@@ -54,11 +52,9 @@ public class EnemyMoveD : MonoBehaviour {
 
 	public virtual IEnumerator EndDestroy() {
 		GameObject.FindWithTag("SoundController").SendMessage("Zmaaash");
-		float y;
-		y = 0.6f;
-		Vector3 temp153 = transform.position;
-		temp153.y = y;
-		var position2 = transform.position = temp153;
+		Vector3 pos = transform.position;
+		pos.y = 0.6f;
+		transform.position = pos;
 		Instantiate(bloodPrefab, transform.position, transform.rotation);
 		GetComponent<Animation>().Play("Death");
 		yield return new WaitForSeconds(0.2f);
