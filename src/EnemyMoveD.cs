@@ -16,13 +16,13 @@ public class EnemyMoveD : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		Vector3 position = transform.position;
-		// This vector holds a random horizontal impulse rather than a position. Y is zeroed so the
-		// jitter never pushes vertically, and it is applied every frame.
-		position.z = Random.Range(-0.2f, 0.2f);
-		position.x = Random.Range(-0.6f, 0.6f);
-		position.y = 0;
-		GetComponent<Rigidbody>().AddForce(position, ForceMode.VelocityChange);
+		Vector3 forceVec = transform.position;
+		// A random horizontal impulse. Y is zeroed so the jitter never pushes vertically, and it is
+		// applied every frame.
+		forceVec.z = Random.Range(-0.2f, 0.2f);
+		forceVec.x = Random.Range(-0.6f, 0.6f);
+		forceVec.y = 0;
+		GetComponent<Rigidbody>().AddForce(forceVec, ForceMode.VelocityChange);
 		Vector3 velocity = transform.position - prev;
 		// The threshold skips tiny or zero movement, so jitter does not flip the facing and
 		// LookRotation never gets a zero vector.
@@ -30,8 +30,8 @@ public class EnemyMoveD : MonoBehaviour {
 			transform.rotation = Quaternion.LookRotation(velocity);
 		}
 		prev = transform.position;
-		position.z = 0;
-		position.x = 0;
+		forceVec.z = 0;
+		forceVec.x = 0;
 	}
 
 	public virtual IEnumerator EnemyDeath() {
