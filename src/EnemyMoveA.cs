@@ -45,9 +45,8 @@ public class EnemyMoveA : UnityEngine.MonoBehaviour
 		if(dying) yield break;
 		dying = true;
 		var pos = transform.position;
-		var tmpy = 0.6f;
 		// Lifts the creature to y = 0.6 before the blood effect spawns at its position.
-		pos.y = tmpy;
+		pos.y = 0.6f;
 		transform.position = pos;
 		Instantiate(bloodPrefab,transform.position,transform.rotation);
 		// Only one object tagged Ball gets the bounce, even when several balls are in play.
@@ -67,8 +66,7 @@ public class EnemyMoveA : UnityEngine.MonoBehaviour
 	{
 		GameObject.FindWithTag("SoundController").SendMessage("Zmaaash");
 		var pos = transform.position;
-		var tmpy = 0.6f;
-		pos.y = tmpy;
+		pos.y = 0.6f;
 		transform.position = pos;
 		Instantiate(bloodPrefab,transform.position,transform.rotation);
 		GetComponent<Animation>().Play("Death");

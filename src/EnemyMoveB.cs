@@ -40,9 +40,8 @@ public class EnemyMoveB : UnityEngine.MonoBehaviour
 		if(dying) yield break;
 		dying = true;
 		var pos = transform.position;
-		var tmpy = 0.6f;
 		// Raises the creature to y = 0.6 so the splatter appears at that height.
-		pos.y = tmpy;
+		pos.y = 0.6f;
 		transform.position = pos;
 		Instantiate(bloodPrefab,transform.position,transform.rotation);
 		// Bounces whichever Ball-tagged object is found first.
@@ -62,8 +61,7 @@ public class EnemyMoveB : UnityEngine.MonoBehaviour
 	{
 		GameObject.FindWithTag("SoundController").SendMessage("Zmaaash");
 		var pos = transform.position;
-		var tmpy = 0.6f;
-		pos.y = tmpy;
+		pos.y = 0.6f;
 		transform.position = pos;
 		Instantiate(bloodPrefab,transform.position,transform.rotation);
 		GetComponent<Animation>().Play("Death");

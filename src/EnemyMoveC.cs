@@ -41,9 +41,8 @@ public class EnemyMoveC : UnityEngine.MonoBehaviour
 		if(dying) yield break;
 		dying = true;
 		var pos = transform.position;
-		var tmpy = 0.6f;
 		// Fixes y at 0.6 before spawning blood, whatever the creature's height was.
-		pos.y = tmpy;
+		pos.y = 0.6f;
 		transform.position = pos;
 		Instantiate(bloodPrefab,transform.position,transform.rotation);
 		// Bounces only the first object tagged Ball.
@@ -63,8 +62,7 @@ public class EnemyMoveC : UnityEngine.MonoBehaviour
 	{
 		GameObject.FindWithTag("SoundController").SendMessage("Zmaaash");
 		var pos = transform.position;
-		var tmpy = 0.6f;
-		pos.y = tmpy;
+		pos.y = 0.6f;
 		transform.position = pos;
 		Instantiate(bloodPrefab,transform.position,transform.rotation);
 		GetComponent<Animation>().Play("Death");
