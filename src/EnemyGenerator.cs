@@ -34,11 +34,10 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 			// value per prefab.
 			var enemyNum = Random.Range(1,7);
 			var posx = Random.Range(-4f,4f);
-			var posz = Random.Range(0f,360f);
+			var rot = Random.Range(0f,360f);
 			var spawPos = Random.Range(-5f,4f);
 			Vector3 v;
 			v = transform.position + new Vector3 (posx, 0, spawPos);
-			var rot = posz;
             // Turns the generator, and so the spawn, to a random heading of 0 to 360 degrees.
             transform.rotation = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAprefab,v,transform.rotation);
@@ -58,11 +57,10 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 		if(timer<0){
 			var enemyNum = Random.Range(1,7);
 			var posx = Random.Range(-4f,4f);
-			var posz = Random.Range(0f,360f);
+			var rot = Random.Range(0f,360f);
 			var spawPos = Random.Range(-5f,4f);
 			Vector3 v;
 			v = transform.position + new Vector3 (posx, 0, spawPos);
-			var rot = posz;
             transform.rotation = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBprefab,v,transform.rotation);
@@ -98,11 +96,10 @@ public class EnemyGenerator : UnityEngine.MonoBehaviour
 		while(enemyNumber <= 20){
 			var enemyNum = Random.Range(1,7);
 			var posx = Random.Range(-4f,4f);
-			var posz = Random.Range(0f,360f);
+			var rot = Random.Range(0f,360f);
 			var spawPos = Random.Range(-6f,4f);
 			Vector3 v;
 			v = transform.position + new Vector3 (posx, 0, spawPos);
-			var rot = posz;
             transform.rotation = Quaternion.AngleAxis(rot, Vector3.up);
 			if(enemyNum == 1) Instantiate(enemyAEXprefab,v,transform.rotation);
 			if(enemyNum == 2) Instantiate(enemyBEXprefab,v,transform.rotation);
