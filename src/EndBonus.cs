@@ -8,9 +8,8 @@ public class EndBonus : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		var positionz = posz;
 		var pos = transform.position;
-		transform.position = pos = new Vector3(pos.x,pos.y,positionz);
+		transform.position = new Vector3(pos.x,pos.y,posz);
 	}
 	
 	public virtual void Update()
@@ -19,9 +18,8 @@ public class EndBonus : UnityEngine.MonoBehaviour
 		// on frame rate.
 		if(posz<=posLimit){
 			posz+=0.2f;
-		var positionz = posz;
 		var pos = transform.position;
-		transform.position = pos = new Vector3(pos.x,pos.y,positionz);
+		transform.position = new Vector3(pos.x,pos.y,posz);
 			}
 	}
 	public virtual void OnCollisionEnter(Collision collisionInfo)
