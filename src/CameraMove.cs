@@ -14,9 +14,8 @@ public class CameraMove : UnityEngine.MonoBehaviour
 		// Fifteen steps at 0.02 seconds each give about 0.3 seconds of shake, and the range
 		// shrinks by 0.05 per step.
 		while(camPos <= 15){
-			    var tmpPosx  = Random.Range(-posRange,posRange);
 			    pos = transform.position;
-			    transform.position = pos = new Vector3(tmpPosx,pos.y,pos.z);
+			    transform.position = pos = new Vector3(Random.Range(-posRange,posRange),pos.y,pos.z);
 				transform.position = pos = new Vector3(pos.x,pos.y,Random.Range(-posRange,posRange));
 			    yield return new WaitForSeconds(0.02f);
 				// posRange is never reset, so it must be set again before the next shake, or the
@@ -37,9 +36,8 @@ public class CameraMove : UnityEngine.MonoBehaviour
 		camPos = 1 ;
 		Vector3 pos;
 		while(camPos <= 5){
-			    var tmpPosx  = Random.Range(-0.05f,0.05f);
 			    pos = transform.position;
-			    transform.position = pos = new Vector3(tmpPosx,pos.y,pos.z);
+			    transform.position = pos = new Vector3(Random.Range(-0.05f,0.05f),pos.y,pos.z);
 				transform.position = pos = new Vector3(pos.x,pos.y,Random.Range(-0.1f,0.1f));
 			    yield return new WaitForSeconds(0.02f);
 				// This lowers posRange too, although this loop never uses it.
