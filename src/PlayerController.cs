@@ -11,9 +11,6 @@ public class PlayerController : MonoBehaviour
 	public float move;
 	public GameObject barricadePrefab;
 	public bool playing;
-	public PlayerController()
-	{
-	}
 	public virtual void Start()
 	{
 		playing = true;
